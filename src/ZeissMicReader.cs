@@ -225,8 +225,11 @@ namespace SelnoLix
             try
             {
                 // Order matters: the manager must exist before a device can be fetched, and the
-                // device before its components. Each call is a no-op if its object already exists.
+                // device before its components. Each call is a no-op if its object already exists;
+                // Init logs in and initializes again after a Close, which keeps the manager.
                 initManager();
+
+                Init();
 
                 initMicroscope();
 
@@ -239,12 +242,13 @@ namespace SelnoLix
 
                 // Success needs the session initialized and at least one device reported. A
                 // missing component list does not count as failure.
-                flag = (isInit && count > 0) ? PRISAVOUtils.Settings.RECODE_SUCCEED : PRISAVOUtils.Settings.RECODE_FAILURE;
+                flag = (IsInit && count > 0) ? PRISAVOUtils.Settings.RECODE_SUCCEED : PRISAVOUtils.Settings.RECODE_FAILURE;
             }
             catch (Exception ex)
             {
                 PRISAVOUtils.PRISAVOUtil.Print_Exception(ex);
             }
+            isSucceed = IsOpen && flag == PRISAVOUtils.Settings.RECODE_SUCCEED;
             return flag;
         }
 
@@ -398,6 +402,9 @@ namespace SelnoLix
                         else
                         {
                             MicID = MicConnection.ID;
+
+                            // A new ID is not initialized yet, so Init runs again for it.
+                            isInit = false;
                         }
                     }
                 }
@@ -438,6 +445,8 @@ namespace SelnoLix
             // Repeated outside the try so that a throwing Logout call still leaves the instance
             // logged out locally.
             isLogin = false;
+
+            isSucceed = false;
 
             // Reversed compared to Login: having no ID left means success.
             return hasMTBID ? PRISAVOUtils.Settings.RECODE_FAILURE : PRISAVOUtils.Settings.RECODE_SUCCEED;
