@@ -31,7 +31,7 @@ namespace ZEISS.MTB.Api
 
     public enum MTBLampType { MTBLampType_Halogen = 1 }
 
-    public enum MTBLightPath { MTBLightPath_None = 0, MTBLightPath_TL = 1, MTBLightPath_RL = 2, MTBLightPath_All = 3 }
+    public enum MTBLightPath { MTBLightPath_TL = 1 }
 
     public interface IMTBRoot
     {
