@@ -240,9 +240,9 @@ namespace SelnoLix
                 Console.WriteLine(string.Format("deviceCount:{0} IsLogin: {1} IsInit: {2}",
                                                     count, IsLogin, IsInit));
 
-                // Success needs the session initialized and at least one device reported. A
-                // missing component list does not count as failure.
-                flag = (IsInit && count > 0) ? PRISAVOUtils.Settings.RECODE_SUCCEED : PRISAVOUtils.Settings.RECODE_FAILURE;
+                // Success needs the session initialized, at least one device reported and the
+                // device opened. A missing component list does not count as failure.
+                flag = (IsInit && count > 0 && hasMicroscope) ? PRISAVOUtils.Settings.RECODE_SUCCEED : PRISAVOUtils.Settings.RECODE_FAILURE;
             }
             catch (Exception ex)
             {
