@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MTBApi = SelnoLix;
 
 namespace SelnoLix
 {
@@ -44,7 +43,7 @@ namespace SelnoLix
         /// is always zero if a joystick is used. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMaxMoveSpeed(MTBApi.IMicroscope Manager)
+        public double GetMaxMoveSpeed(IMicroscope Manager)
         {
             // Returns zero while a joystick is in use, so callers should not treat zero as the
             // lower bound for Move.
@@ -56,7 +55,7 @@ namespace SelnoLix
         /// is always zero if a joystick is used. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMinMoveSpeed(MTBApi.IMicroscope Manager)
+        public double GetMinMoveSpeed(IMicroscope Manager)
         {
             // Like the maximum, this is zero under joystick control. Read it together with
             // GetMaxMoveSpeed to get the range Move accepts.
@@ -70,7 +69,7 @@ namespace SelnoLix
         /// <param name="index">Index of the speed unit. Must lie between 0 and the maximum 
         /// speed unit count minus one (inclusive), which is retrieved by calling 
         /// mic_GetSpeedUnitCount.</param> 
-        public string GetSpeedUnit(MTBApi.IMicroscope Manager, int index)
+        public string GetSpeedUnit(IMicroscope Manager, int index)
         {
             // Index must be in [0, GetSpeedUnitCount - 1]. For example, a count of 3 allows
             // indices 0, 1 and 2.
@@ -82,7 +81,7 @@ namespace SelnoLix
         /// range [0, returned index count-1] with mic_GetSpeedUnit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int GetSpeedUnitCount(MTBApi.IMicroscope Manager)
+        public int GetSpeedUnitCount(IMicroscope Manager)
         {
             // This count is the exclusive upper bound for the index passed to GetSpeedUnit.
             return AxisController.GetSpeedUnitCount(Manager);
@@ -94,7 +93,7 @@ namespace SelnoLix
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="moveSpeed">Move speed. Must be between the minimum and maximum move 
         /// speed (inclusive).</param> 
-        public int Move(MTBApi.IMicroscope Manager, double moveSpeed)
+        public int Move(IMicroscope Manager, double moveSpeed)
         {
             // Returns without waiting for the motion to finish. The speed must lie within
             // [GetMinMoveSpeed, GetMaxMoveSpeed].
@@ -105,7 +104,7 @@ namespace SelnoLix
         /// Issues a Stop command to the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int Stop(MTBApi.IMicroscope Manager)
+        public int Stop(IMicroscope Manager)
         {
             // This is the way to end motion started by Move, since Move does not block.
             return AxisController.Stop(Manager);
@@ -115,7 +114,7 @@ namespace SelnoLix
         /// All continual-motion calls below only forward to AxisController and add no checks of
         /// their own.
         /// </summary>
-        public double GetContinualAcceleration(MTBApi.IMicroscope Manager)
+        public double GetContinualAcceleration(IMicroscope Manager)
         {
             return AxisController.GetContinualAcceleration(Manager);
         }
@@ -123,7 +122,7 @@ namespace SelnoLix
         /// <summary>
         /// Pass an index that is below GetContinualAccelerationUnitCount.
         /// </summary>
-        public string GetContinualAccelerationUnit(MTBApi.IMicroscope Manager, int index)
+        public string GetContinualAccelerationUnit(IMicroscope Manager, int index)
         {
             return AxisController.GetContinualAccelerationUnit(Manager, index);
         }
@@ -131,7 +130,7 @@ namespace SelnoLix
         /// <summary>
         /// Exclusive upper bound for the index given to GetContinualAccelerationUnit.
         /// </summary>
-        public int GetContinualAccelerationUnitCount(MTBApi.IMicroscope Manager)
+        public int GetContinualAccelerationUnitCount(IMicroscope Manager)
         {
             return AxisController.GetContinualAccelerationUnitCount(Manager);
         }
@@ -139,7 +138,7 @@ namespace SelnoLix
         /// <summary>
         /// Forwards the read to AxisController unchanged.
         /// </summary>
-        public double GetContinualSpeed(MTBApi.IMicroscope Manager)
+        public double GetContinualSpeed(IMicroscope Manager)
         {
             return AxisController.GetContinualSpeed(Manager);
         }
@@ -147,7 +146,7 @@ namespace SelnoLix
         /// <summary>
         /// Pass an index that is below GetContinualSpeedUnitCount.
         /// </summary>
-        public string GetContinualSpeedUnit(MTBApi.IMicroscope Manager, int index)
+        public string GetContinualSpeedUnit(IMicroscope Manager, int index)
         {
             return AxisController.GetContinualSpeedUnit(Manager, index);
         }
@@ -155,7 +154,7 @@ namespace SelnoLix
         /// <summary>
         /// Exclusive upper bound for the index given to GetContinualSpeedUnit.
         /// </summary>
-        public int GetContinualSpeedUnitCount(MTBApi.IMicroscope Manager)
+        public int GetContinualSpeedUnitCount(IMicroscope Manager)
         {
             return AxisController.GetContinualSpeedUnitCount(Manager);
         }
@@ -163,7 +162,7 @@ namespace SelnoLix
         /// <summary>
         /// Forwards the read to AxisController unchanged.
         /// </summary>
-        public double GetContinualStartSpeed(MTBApi.IMicroscope Manager)
+        public double GetContinualStartSpeed(IMicroscope Manager)
         {
             return AxisController.GetContinualStartSpeed(Manager);
         }
@@ -171,7 +170,7 @@ namespace SelnoLix
         /// <summary>
         /// Pass an index that is below GetContinualStartSpeedUnitCount.
         /// </summary>
-        public string GetContinualStartSpeedUnit(MTBApi.IMicroscope Manager, int index)
+        public string GetContinualStartSpeedUnit(IMicroscope Manager, int index)
         {
             return AxisController.GetContinualStartSpeedUnit(Manager, index);
         }
@@ -179,7 +178,7 @@ namespace SelnoLix
         /// <summary>
         /// Exclusive upper bound for the index given to GetContinualStartSpeedUnit.
         /// </summary>
-        public int GetContinualStartSpeedUnitCount(MTBApi.IMicroscope Manager)
+        public int GetContinualStartSpeedUnitCount(IMicroscope Manager)
         {
             return AxisController.GetContinualStartSpeedUnitCount(Manager);
         }
@@ -188,7 +187,7 @@ namespace SelnoLix
         /// Upper value reported for the continual acceleration. It pairs with
         /// GetMinContinualAcceleration.
         /// </summary>
-        public double GetMaxContinualAcceleration(MTBApi.IMicroscope Manager)
+        public double GetMaxContinualAcceleration(IMicroscope Manager)
         {
             return AxisController.GetMaxContinualAcceleration(Manager);
         }
@@ -196,7 +195,7 @@ namespace SelnoLix
         /// <summary>
         /// Upper value reported for the continual speed. It pairs with GetMinContinualSpeed.
         /// </summary>
-        public double GetMaxContinualSpeed(MTBApi.IMicroscope Manager)
+        public double GetMaxContinualSpeed(IMicroscope Manager)
         {
             return AxisController.GetMaxContinualSpeed(Manager);
         }
@@ -205,7 +204,7 @@ namespace SelnoLix
         /// Upper value reported for the continual start speed. It pairs with
         /// GetMinContinualStartSpeed.
         /// </summary>
-        public double GetMaxContinualStartSpeed(MTBApi.IMicroscope Manager)
+        public double GetMaxContinualStartSpeed(IMicroscope Manager)
         {
             return AxisController.GetMaxContinualStartSpeed(Manager);
         }
@@ -213,7 +212,7 @@ namespace SelnoLix
         /// <summary>
         /// Lower value reported for the continual acceleration.
         /// </summary>
-        public double GetMinContinualAcceleration(MTBApi.IMicroscope Manager)
+        public double GetMinContinualAcceleration(IMicroscope Manager)
         {
             return AxisController.GetMinContinualAcceleration(Manager);
         }
@@ -221,7 +220,7 @@ namespace SelnoLix
         /// <summary>
         /// Lower value reported for the continual speed.
         /// </summary>
-        public double GetMinContinualSpeed(MTBApi.IMicroscope Manager)
+        public double GetMinContinualSpeed(IMicroscope Manager)
         {
             return AxisController.GetMinContinualSpeed(Manager);
         }
@@ -229,7 +228,7 @@ namespace SelnoLix
         /// <summary>
         /// Lower value reported for the continual start speed.
         /// </summary>
-        public double GetMinContinualStartSpeed(MTBApi.IMicroscope Manager)
+        public double GetMinContinualStartSpeed(IMicroscope Manager)
         {
             return AxisController.GetMinContinualStartSpeed(Manager);
         }
@@ -238,7 +237,7 @@ namespace SelnoLix
         /// The value is passed through as given, with no clamping here against the min and max
         /// getters.
         /// </summary>
-        public int SetContinualAcceleration(MTBApi.IMicroscope Manager, double continualAcceleration)
+        public int SetContinualAcceleration(IMicroscope Manager, double continualAcceleration)
         {
             return AxisController.SetContinualAcceleration(Manager, continualAcceleration);
         }
@@ -246,7 +245,7 @@ namespace SelnoLix
         /// <summary>
         /// The value is passed through as given, with no clamping here.
         /// </summary>
-        public int SetContinualSpeed(MTBApi.IMicroscope Manager, double continualSpeed)
+        public int SetContinualSpeed(IMicroscope Manager, double continualSpeed)
         {
             return AxisController.SetContinualSpeed(Manager, continualSpeed);
         }
@@ -254,7 +253,7 @@ namespace SelnoLix
         /// <summary>
         /// The parameter is named continualSpeed but is forwarded as the start speed.
         /// </summary>
-        public int SetContinualStartSpeed(MTBApi.IMicroscope Manager, double continualSpeed)
+        public int SetContinualStartSpeed(IMicroscope Manager, double continualSpeed)
         {
             return AxisController.SetContinualStartSpeed(Manager, continualSpeed);
         }
@@ -264,13 +263,13 @@ namespace SelnoLix
         /// Checks if the axis is on its hardware limit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int IsOnHWLimit(MTBApi.IMicroscope Manager)
+        public int IsOnHWLimit(IMicroscope Manager)
         {
             // The result is an int status, not a bool, as for the other Is/Has calls here.
             return AxisController.IsOnHWLimit(Manager);
         }
 
-        public double AlignPosition(MTBApi.IMicroscope Manager, double position)
+        public double AlignPosition(IMicroscope Manager, double position)
         {
             // Forwards the position to AxisController and returns the value it computes.
             return AxisController.AlignPosition(Manager, position);
@@ -280,7 +279,7 @@ namespace SelnoLix
         /// Gets the maximum position of the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMaxPosition(MTBApi.IMicroscope Manager)
+        public double GetMaxPosition(IMicroscope Manager)
         {
             // Upper end of the range that SetPosition in absolute mode should target.
             return AxisController.GetMaxPosition(Manager);
@@ -290,7 +289,7 @@ namespace SelnoLix
         /// Gets the minimum position of the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMinPosition(MTBApi.IMicroscope Manager)
+        public double GetMinPosition(IMicroscope Manager)
         {
             // Lower end of the range that SetPosition in absolute mode should target.
             return AxisController.GetMinPosition(Manager);
@@ -300,7 +299,7 @@ namespace SelnoLix
         /// Gets the current position of the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetPosition(MTBApi.IMicroscope Manager)
+        public double GetPosition(IMicroscope Manager)
         {
             // While a positioning command is running, this can differ from GetTargetPosition.
             return AxisController.GetPosition(Manager);
@@ -313,7 +312,7 @@ namespace SelnoLix
         /// <param name="index">Index of the position unit. Must lie between 0 and the maximum 
         /// position unit count minus one (inclusive), which is retrieved by calling 
         /// mic_GetPositionUnitCount.</param> 
-        public string GetPositionUnit(MTBApi.IMicroscope Manager, int index)
+        public string GetPositionUnit(IMicroscope Manager, int index)
         {
             // Index must be in [0, GetPositionUnitCount - 1].
             return AxisController.GetPositionUnit(Manager, index);
@@ -324,7 +323,7 @@ namespace SelnoLix
         ///  index range [0, returned index count-1] with mic_GetPositionUnit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int GetPositionUnitCount(MTBApi.IMicroscope Manager)
+        public int GetPositionUnitCount(IMicroscope Manager)
         {
             // Exclusive upper bound for the index passed to GetPositionUnit.
             return AxisController.GetPositionUnitCount(Manager);
@@ -334,7 +333,7 @@ namespace SelnoLix
         /// Gets the target position (it can only be different from the current position during a positioning command).
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetTargetPosition(MTBApi.IMicroscope Manager)
+        public double GetTargetPosition(IMicroscope Manager)
         {
             // Equal to GetPosition except while a positioning command is running.
             return AxisController.GetTargetPosition(Manager);
@@ -344,7 +343,7 @@ namespace SelnoLix
         /// Gets the maximum deviation of the target position. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double MaxDeviation(MTBApi.IMicroscope Manager)
+        public double MaxDeviation(IMicroscope Manager)
         {
             // Forwards to AxisController without any conversion.
             return AxisController.MaxDeviation(Manager);
@@ -356,7 +355,7 @@ namespace SelnoLix
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="position">Position in the valid stage range which will be driven to.</param> 
         /// <param name="mode">0 is absolute, 1 is relative.</param> 
-        public int SetPosition(MTBApi.IMicroscope Manager, double position, int mode)
+        public int SetPosition(IMicroscope Manager, double position, int mode)
         {
             // Mode 0 treats position as absolute and mode 1 as an offset. For example, at 10 a
             // call with mode 1 and position 2 targets 12.
@@ -370,7 +369,7 @@ namespace SelnoLix
         /// <param name="position">Position in the valid stage range which will be driven to.</param> 
         /// <param name="mode">0 is absolute, 1 is relative.</param> 
         /// <param name="timeout">Timeout until receive position.</param> 
-        public int SetPosition(MTBApi.IMicroscope Manager, double position, int mode, int timeout)
+        public int SetPosition(IMicroscope Manager, double position, int mode, int timeout)
         {
             // Same as the three-argument overload, but the timeout is also forwarded to bound the
             // wait for the position.
@@ -381,7 +380,7 @@ namespace SelnoLix
         /// Gets the stepwidth of steps the axis can drive. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double StepWidth(MTBApi.IMicroscope Manager)
+        public double StepWidth(IMicroscope Manager)
         {
             // Smallest step the axis can drive, as reported by AxisController.
             return AxisController.StepWidth(Manager);
@@ -391,7 +390,7 @@ namespace SelnoLix
         /// Gets the typical deviation of the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double TypicalDeviation(MTBApi.IMicroscope Manager)
+        public double TypicalDeviation(IMicroscope Manager)
         {
             // Forwards to AxisController unchanged.
             return AxisController.TypicalDeviation(Manager);
@@ -401,7 +400,7 @@ namespace SelnoLix
         /// Gets whether the axis has an on/off switch. Currently, this is always false and this function is only useful for future compatibility. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int HasOnOff(MTBApi.IMicroscope Manager)
+        public int HasOnOff(IMicroscope Manager)
         {
             // Per its summary this currently reports false, which also makes GetOnOff and SetOnOff
             // irrelevant.
@@ -412,7 +411,7 @@ namespace SelnoLix
         /// Checks if the system supports a load workset command. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int HasLoadWork(MTBApi.IMicroscope Manager)
+        public int HasLoadWork(IMicroscope Manager)
         {
             // Forwards to AxisController unchanged.
             return AxisController.HasLoadWork(Manager);
@@ -422,7 +421,7 @@ namespace SelnoLix
         /// Gets whether the axis has a software limit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int HasSWLimit(MTBApi.IMicroscope Manager)
+        public int HasSWLimit(IMicroscope Manager)
         {
             // If this reports no software limit, IsOnSWLimit stays false.
             return AxisController.HasSWLimit(Manager);
@@ -432,7 +431,7 @@ namespace SelnoLix
         /// Checks if the stage is on its software limit. This is always false for microscopes which do not have a software limit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int IsOnSWLimit(MTBApi.IMicroscope Manager)
+        public int IsOnSWLimit(IMicroscope Manager)
         {
             // Always false on hardware without a software limit, so check HasSWLimit first.
             return AxisController.IsOnSWLimit(Manager);
@@ -442,7 +441,7 @@ namespace SelnoLix
         /// Checks whether the directions of the axis is right left inversed or not. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int CoordinateDirection(MTBApi.IMicroscope Manager)
+        public int CoordinateDirection(IMicroscope Manager)
         {
             // Forwards the direction flag from AxisController.
             return AxisController.CoordinateDirection(Manager);
@@ -452,7 +451,7 @@ namespace SelnoLix
         /// Gets whether the stage is a closed loop model. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ClosedLoop(MTBApi.IMicroscope Manager)
+        public int ClosedLoop(IMicroscope Manager)
         {
             // Forwards to AxisController unchanged.
             return AxisController.ClosedLoop(Manager);
@@ -462,7 +461,7 @@ namespace SelnoLix
         /// Gets whether the axis has an handwheel on/off switch. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int HasHandwheelOnOff(MTBApi.IMicroscope Manager)
+        public int HasHandwheelOnOff(IMicroscope Manager)
         {
             // Query this before calling GetHandwheelOnOff or SetHandwheelOnOff.
             return AxisController.HasHandwheelOnOff(Manager);
@@ -480,7 +479,7 @@ namespace SelnoLix
         /// cation of the target Manager. MIC_COMMAND_MODE_SYNC (1) - The command 
         /// will trigger the action and then, blocks until the camera driver reports 
         /// MIC_STATE_READY state.</param>
-        public int Calibrate(MTBApi.IMicroscope Manager, int calMode, int cmdMode)
+        public int Calibrate(IMicroscope Manager, int calMode, int cmdMode)
         {
             // calMode 0 is full and 1 is partial. With cmdMode 0 the call returns at once and
             // completion must be caught through a ready-state notification. With cmdMode 1 it
@@ -501,7 +500,7 @@ namespace SelnoLix
         /// will trigger the action and then, blocks until the camera driver reports 
         /// MIC_STATE_READY state.</param>
         /// <param name="timeout">Timeout until calibration is finish, only for MIC_COMMAND_MODE_SYNC.</param> 
-        public int Calibrate(MTBApi.IMicroscope Manager, int calMode, int cmdMode, int timeout)
+        public int Calibrate(IMicroscope Manager, int calMode, int cmdMode, int timeout)
         {
             // The timeout only has an effect with cmdMode 1, the synchronous mode.
             return AxisController.Calibrate(Manager, calMode, cmdMode, timeout);
@@ -512,7 +511,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="enable">True to enable the software limit, false to disable it.</param> 
-        public int EnableSWLimit(MTBApi.IMicroscope Manager, bool upper, bool enable)
+        public int EnableSWLimit(IMicroscope Manager, bool upper, bool enable)
         {
             // upper selects which limit to change: true for the upper limit, false for the lower
             // one.
@@ -523,7 +522,7 @@ namespace SelnoLix
         /// Gets whether the axis has an handwheel on/off switch. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int GetHandwheelOnOff(MTBApi.IMicroscope Manager)
+        public int GetHandwheelOnOff(IMicroscope Manager)
         {
             // Returns the current clutch state, which SetHandwheelOnOff changes.
             return AxisController.GetHandwheelOnOff(Manager);
@@ -534,7 +533,7 @@ namespace SelnoLix
         /// to the function. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMeasurementOrigin(MTBApi.IMicroscope Manager)
+        public double GetMeasurementOrigin(IMicroscope Manager)
         {
             // Forwards to AxisController. The value is the origin that SetMeasurementOrigin sets.
             return AxisController.GetMeasurementOrigin(Manager);
@@ -544,7 +543,7 @@ namespace SelnoLix
         /// Retrieves the position relative to the origin of the measurement. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetMeasurementPosition(MTBApi.IMicroscope Manager)
+        public double GetMeasurementPosition(IMicroscope Manager)
         {
             // The position relative to the measurement origin, so it depends on
             // SetMeasurementOrigin.
@@ -555,7 +554,7 @@ namespace SelnoLix
         /// Gets whether the axis is turned on. Currently, this is irrelevant, as hasOnOff will always return false. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int GetOnOff(MTBApi.IMicroscope Manager)
+        public int GetOnOff(IMicroscope Manager)
         {
             // Irrelevant while HasOnOff reports false.
             return AxisController.GetOnOff(Manager);
@@ -565,7 +564,7 @@ namespace SelnoLix
         /// Gets the specified software limit in [mm] 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double GetSWLimit(MTBApi.IMicroscope Manager, bool upper)
+        public double GetSWLimit(IMicroscope Manager, bool upper)
         {
             // upper picks the limit to read. The value is in mm.
             return AxisController.GetSWLimit(Manager, upper);
@@ -575,7 +574,7 @@ namespace SelnoLix
         /// Checks whether the specified software limit is enabled. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int IsSWLimitEnabled(MTBApi.IMicroscope Manager, bool upper)
+        public int IsSWLimitEnabled(IMicroscope Manager, bool upper)
         {
             // upper picks which limit's enabled state is returned.
             return AxisController.IsSWLimitEnabled(Manager, upper);
@@ -586,7 +585,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="onOff">True to set the handwheel clutch to on (handwheel axis and drive axis are coupled), false to set it to off (handwheel and drive axis are decoupled).</param> 
-        public int SetHandwheelOnOff(MTBApi.IMicroscope Manager, bool onOff)
+        public int SetHandwheelOnOff(IMicroscope Manager, bool onOff)
         {
             // true couples the handwheel to the drive, false decouples them.
             return AxisController.SetHandwheelOnOff(Manager, onOff);
@@ -596,7 +595,7 @@ namespace SelnoLix
         /// Sets the origin of the measurement. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int SetMeasurementOrigin(MTBApi.IMicroscope Manager, double origin)
+        public int SetMeasurementOrigin(IMicroscope Manager, double origin)
         {
             // Changing the origin shifts every later GetMeasurementPosition result.
             return AxisController.SetMeasurementOrigin(Manager, origin);
@@ -606,7 +605,7 @@ namespace SelnoLix
         /// Sets the position relative to the origin of the measurement. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int SetMeasurementPosition(MTBApi.IMicroscope Manager, double position)
+        public int SetMeasurementPosition(IMicroscope Manager, double position)
         {
             // Forwards to AxisController unchanged.
             return AxisController.SetMeasurementPosition(Manager, position);
@@ -617,7 +616,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="onOff">True to set the Z axis to on (Z axis has power), false to set it to off (Z axis power turned off).</param> 
-        public int SetOnOff(MTBApi.IMicroscope Manager, bool onOff)
+        public int SetOnOff(IMicroscope Manager, bool onOff)
         {
             // Has no effect in practice while HasOnOff reports false.
             return AxisController.SetOnOff(Manager, onOff);
@@ -627,7 +626,7 @@ namespace SelnoLix
         /// Sets the software limit in [mm]. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param>
-        public int SetSWLimit(MTBApi.IMicroscope Manager, bool upper, double limit)
+        public int SetSWLimit(IMicroscope Manager, bool upper, double limit)
         {
             // upper selects the limit. The limit is given in mm.
             return AxisController.SetSWLimit(Manager, upper, limit);
@@ -637,7 +636,7 @@ namespace SelnoLix
         /// Checks if the axis ZDriver is monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverIsMonitoring(MTBApi.IMicroscope Manager)
+        public int ZDriverIsMonitoring(IMicroscope Manager)
         {
             // ZDriver monitoring is what ZDriverWaitReady relies on.
             return AxisController.ZDriverIsMonitoring(Manager);
@@ -647,7 +646,7 @@ namespace SelnoLix
         /// Checks if the axis ZDriver is locked. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverIsLocked(MTBApi.IMicroscope Manager)
+        public int ZDriverIsLocked(IMicroscope Manager)
         {
             // This is the global lock state. Use ZDriverIsLockedForClient for the lock state as
             // seen by this client.
@@ -658,7 +657,7 @@ namespace SelnoLix
         /// Checks if the axis ZDriver is busy. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverIsBusy(MTBApi.IMicroscope Manager)
+        public int ZDriverIsBusy(IMicroscope Manager)
         {
             // Forwards the busy state from AxisController.
             return AxisController.ZDriverIsBusy(Manager);
@@ -668,7 +667,7 @@ namespace SelnoLix
         /// Checks whether the axis ZDriver monitoring capacities. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverHasMonitoring(MTBApi.IMicroscope Manager)
+        public int ZDriverHasMonitoring(IMicroscope Manager)
         {
             // If this reports no monitoring, ZDriverStartMonitoring and ZDriverWaitReady cannot be
             // used meaningfully.
@@ -680,7 +679,7 @@ namespace SelnoLix
         /// lock state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverIsLockedForClient(MTBApi.IMicroscope Manager)
+        public int ZDriverIsLockedForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of ZDriverIsLocked.
             return AxisController.ZDriverIsLockedForClient(Manager);
@@ -690,7 +689,7 @@ namespace SelnoLix
         /// Checks if the axis ZDriver is monitoring for the requesting client (MTBClientAPI). This is the MTB Client API specific counterpart of mic_ZDriverIsMonitoring, which returns the monitoring state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverIsMonitoringForClient(MTBApi.IMicroscope Manager)
+        public int ZDriverIsMonitoringForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of ZDriverIsMonitoring.
             return AxisController.ZDriverIsMonitoringForClient(Manager);
@@ -700,7 +699,7 @@ namespace SelnoLix
         /// Locks the axis ZDriver, preventing access by others. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverLock(MTBApi.IMicroscope Manager)
+        public int ZDriverLock(IMicroscope Manager)
         {
             // Pair this with ZDriverUnlock. Other applications are kept out until the unlock.
             return AxisController.ZDriverLock(Manager);
@@ -710,7 +709,7 @@ namespace SelnoLix
         /// Starts axis ZDriver monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverStartMonitoring(MTBApi.IMicroscope Manager)
+        public int ZDriverStartMonitoring(IMicroscope Manager)
         {
             // Must be called before ZDriverWaitReady.
             return AxisController.ZDriverStartMonitoring(Manager);
@@ -720,7 +719,7 @@ namespace SelnoLix
         /// Stops axis ZDriver monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverStopMonitoring(MTBApi.IMicroscope Manager)
+        public int ZDriverStopMonitoring(IMicroscope Manager)
         {
             // After stopping, ZDriverWaitReady no longer has monitoring to rely on.
             return AxisController.ZDriverStopMonitoring(Manager);
@@ -730,7 +729,7 @@ namespace SelnoLix
         /// Unlocks the axis ZDriver, allowing access by other applications. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ZDriverUnlock(MTBApi.IMicroscope Manager)
+        public int ZDriverUnlock(IMicroscope Manager)
         {
             // Releases the lock taken with ZDriverLock.
             return AxisController.ZDriverUnlock(Manager);
@@ -741,7 +740,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="timeout">The duration in milliseconds to wait.</param> 
-        public int ZDriverWaitReady(MTBApi.IMicroscope Manager, int timeout)
+        public int ZDriverWaitReady(IMicroscope Manager, int timeout)
         {
             // Requires ZDriverStartMonitoring to have been called first. The timeout is in
             // milliseconds.
@@ -753,7 +752,7 @@ namespace SelnoLix
         /// Returns the absolute position of the Turret. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveAbsPosition(MTBApi.IMicroscope Manager)
+        public int ObjectiveAbsPosition(IMicroscope Manager)
         {
             // Forwards the turret position from ObjectiveController.
             return ObjectiveController.ObjectiveAbsPosition(Manager);
@@ -763,7 +762,7 @@ namespace SelnoLix
         /// Returns the minimum valid position. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveMinPosition(MTBApi.IMicroscope Manager)
+        public int ObjectiveMinPosition(IMicroscope Manager)
         {
             // Lower bound for the position given to ObjectiveSetPosition.
             return ObjectiveController.ObjectiveMinPosition(Manager);
@@ -773,7 +772,7 @@ namespace SelnoLix
         /// Returns the maximum valid position. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveMaxPosition(MTBApi.IMicroscope Manager)
+        public int ObjectiveMaxPosition(IMicroscope Manager)
         {
             // Upper bound for the position given to ObjectiveSetPosition.
             return ObjectiveController.ObjectiveMaxPosition(Manager);
@@ -791,7 +790,7 @@ namespace SelnoLix
         /// In position mode MIC_SELECT_LAST the selection will start from the last element in the turret. 
         /// This selection mode is useful when other tracks elements beside the turret exist. </param>
         /// <param name="timeout">Timeout until receive position.</param> 
-        public int ObjectiveSetPosition(MTBApi.IMicroscope Manager, int position, int mode, int timeout)
+        public int ObjectiveSetPosition(IMicroscope Manager, int position, int mode, int timeout)
         {
             // Mode 0 searches from the first element, 1 from the current element, and 2 from the
             // last. The timeout bounds the wait.
@@ -809,7 +808,7 @@ namespace SelnoLix
         /// In position mode MIC_SELECT_NEXT_MATCH the selection will be are more accurate since the selection will start from the current element.
         /// In position mode MIC_SELECT_LAST the selection will start from the last element in the turret. 
         /// This selection mode is useful when other tracks elements beside the turret exist. </param>
-        public int ObjectiveSetPosition(MTBApi.IMicroscope Manager, int position, int mode)
+        public int ObjectiveSetPosition(IMicroscope Manager, int position, int mode)
         {
             // Same as the overload above, but without a timeout.
             return ObjectiveController.ObjectiveSetPosition(Manager, position, mode);
@@ -819,7 +818,7 @@ namespace SelnoLix
         /// Checks if the turret is monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveIsMonitoring(MTBApi.IMicroscope Manager)
+        public int ObjectiveIsMonitoring(IMicroscope Manager)
         {
             // Forwards to ObjectiveController unchanged.
             return ObjectiveController.ObjectiveIsMonitoring(Manager);
@@ -829,7 +828,7 @@ namespace SelnoLix
         /// Checks if the turret is locked. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveIsLocked(MTBApi.IMicroscope Manager)
+        public int ObjectiveIsLocked(IMicroscope Manager)
         {
             // This is the global lock state. ObjectiveIsLockedForClient gives the state for this
             // client.
@@ -840,7 +839,7 @@ namespace SelnoLix
         /// Checks if the turret is ready. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveIsBusy(MTBApi.IMicroscope Manager)
+        public int ObjectiveIsBusy(IMicroscope Manager)
         {
             // Despite the summary, this is the busy query.
             return ObjectiveController.ObjectiveIsBusy(Manager);
@@ -850,7 +849,7 @@ namespace SelnoLix
         /// Checks whether the turret has monitoring capacities. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveHasMonitoring(MTBApi.IMicroscope Manager)
+        public int ObjectiveHasMonitoring(IMicroscope Manager)
         {
             // Check this before relying on ObjectiveWaitReady.
             return ObjectiveController.ObjectiveHasMonitoring(Manager);
@@ -861,7 +860,7 @@ namespace SelnoLix
         /// which returns the lock state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveIsLockedForClient(MTBApi.IMicroscope Manager)
+        public int ObjectiveIsLockedForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of ObjectiveIsLocked.
             return ObjectiveController.ObjectiveIsLockedForClient(Manager);
@@ -872,7 +871,7 @@ namespace SelnoLix
         /// which returns the monitoring state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveIsMonitoringForClient(MTBApi.IMicroscope Manager)
+        public int ObjectiveIsMonitoringForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of ObjectiveIsMonitoring.
             return ObjectiveController.ObjectiveIsMonitoringForClient(Manager);
@@ -882,7 +881,7 @@ namespace SelnoLix
         /// Locks the turret, preventing access by others. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveLock(MTBApi.IMicroscope Manager)
+        public int ObjectiveLock(IMicroscope Manager)
         {
             // Pair this with ObjectiveUnlock.
             return ObjectiveController.ObjectiveLock(Manager);
@@ -892,7 +891,7 @@ namespace SelnoLix
         /// Starts turret monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveStartMonitoring(MTBApi.IMicroscope Manager)
+        public int ObjectiveStartMonitoring(IMicroscope Manager)
         {
             // Must be called before ObjectiveWaitReady.
             return ObjectiveController.ObjectiveStartMonitoring(Manager);
@@ -902,7 +901,7 @@ namespace SelnoLix
         /// Stops turret monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveStopMonitoring(MTBApi.IMicroscope Manager)
+        public int ObjectiveStopMonitoring(IMicroscope Manager)
         {
             // Ends the monitoring started by ObjectiveStartMonitoring.
             return ObjectiveController.ObjectiveStopMonitoring(Manager);
@@ -912,7 +911,7 @@ namespace SelnoLix
         /// Unlocks the given Manager instance, allowing access by other applications. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ObjectiveUnlock(MTBApi.IMicroscope Manager)
+        public int ObjectiveUnlock(IMicroscope Manager)
         {
             // Releases the lock taken with ObjectiveLock.
             return ObjectiveController.ObjectiveUnlock(Manager);
@@ -923,7 +922,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="timeout">The maximum amount of ms to wait.</param> 
-        public int ObjectiveWaitReady(MTBApi.IMicroscope Manager, int timeout)
+        public int ObjectiveWaitReady(IMicroscope Manager, int timeout)
         {
             // Requires monitoring to have been started first. The timeout is in milliseconds.
             return ObjectiveController.ObjectiveWaitReady(Manager, timeout);
@@ -935,7 +934,7 @@ namespace SelnoLix
         /// Gets the currently Lamp type as a bitmaskof set bits. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampType(MTBApi.IMicroscope Manager)
+        public int LampType(IMicroscope Manager)
         {
             // The result is a bitmask, so test individual bits rather than comparing the whole
             // value.
@@ -946,7 +945,7 @@ namespace SelnoLix
         /// Checks whether the lamp is active or not. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsActive(MTBApi.IMicroscope Manager)
+        public int LampIsActive(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampIsActive(Manager);
@@ -956,7 +955,7 @@ namespace SelnoLix
         /// Gets the currently connected light path location: MIC_ILLUMINATION_NONE, MIC_ILLUMINATION_TL, MIC_ILLUMINATION_RL, or MIC_ILLUMINATION_ALL.
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampLightPathLocation(MTBApi.IMicroscope Manager)
+        public int LampLightPathLocation(IMicroscope Manager)
         {
             // Returns one of the NONE, TL, RL or ALL light path constants.
             return LampController.LampLightPathLocation(Manager);
@@ -966,7 +965,7 @@ namespace SelnoLix
         /// Checks whether the lamp has remote capacities. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampHasRemote(MTBApi.IMicroscope Manager)
+        public int LampHasRemote(IMicroscope Manager)
         {
             // Check this before calling LampSetRemote.
             return LampController.LampHasRemote(Manager);
@@ -976,7 +975,7 @@ namespace SelnoLix
         /// Checks whether the lamp has On/Off switching (will always return 0 in ISS). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampHasOnOff(MTBApi.IMicroscope Manager)
+        public int LampHasOnOff(IMicroscope Manager)
         {
             // Check this before calling LampSetOnOff or LampGetOnOff.
             return LampController.LampHasOnOff(Manager);
@@ -986,7 +985,7 @@ namespace SelnoLix
         /// Checks whether the lamp has a 3200K filter. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampHas3200K(MTBApi.IMicroscope Manager)
+        public int LampHas3200K(IMicroscope Manager)
         {
             // Check this before calling LampGet3200K or LampSet3200K.
             return LampController.LampHas3200K(Manager);
@@ -996,7 +995,7 @@ namespace SelnoLix
         /// Gets the state of the 3200K filter. The lamp must have one (check with mic_LampHas3200K). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampGet3200K(MTBApi.IMicroscope Manager)
+        public int LampGet3200K(IMicroscope Manager)
         {
             // Only meaningful when LampHas3200K reports a filter.
             return LampController.LampGet3200K(Manager);
@@ -1006,7 +1005,7 @@ namespace SelnoLix
         /// Gets whether the lamp is on. The lamp must support On/Off switching (check with mic_LampHasSwitching). This is always true currently. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampGetOnOff(MTBApi.IMicroscope Manager)
+        public int LampGetOnOff(IMicroscope Manager)
         {
             // Only meaningful when the lamp supports on/off switching.
             return LampController.LampGetOnOff(Manager);
@@ -1016,7 +1015,7 @@ namespace SelnoLix
         /// Gets the remote switch state. This is always true if the lamp has remote capacities, so [LampHasRemote(Manager)==true] 
         /// </summary>
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampGetRemote(MTBApi.IMicroscope Manager)
+        public int LampGetRemote(IMicroscope Manager)
         {
             // Forwards the remote switch state from LampController.
             return LampController.LampGetRemote(Manager);
@@ -1027,7 +1026,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="onOff">True to set the remote switch state to remote.</param> 
-        public int LampSetRemote(MTBApi.IMicroscope Manager, bool onOff)
+        public int LampSetRemote(IMicroscope Manager, bool onOff)
         {
             // Requires LampHasRemote to report remote support.
             return LampController.LampSetRemote(Manager, onOff);
@@ -1045,7 +1044,7 @@ namespace SelnoLix
         /// MIC_STATE_READY notification of the target Manager. MIC_COMMAND_MODE_SYNC 
         /// (1) - The command will trigger the action and then, blocks until the camera 
         /// driver reports MIC_STATE_READY state.</param>
-        public int LampSet3200K(MTBApi.IMicroscope Manager, bool onOff, int mode)
+        public int LampSet3200K(IMicroscope Manager, bool onOff, int mode)
         {
             // mode 0 returns at once and mode 1 blocks until ready. There is no timeout in this
             // overload.
@@ -1067,7 +1066,7 @@ namespace SelnoLix
         /// MIC_STATE_READY notification of the target Manager. MIC_COMMAND_MODE_SYNC 
         /// (1) - The command will trigger the action and then, blocks until the camera 
         /// driver reports MIC_STATE_READY state.</param>
-        public int LampSetOnOff(MTBApi.IMicroscope Manager, bool onOff, int mode)
+        public int LampSetOnOff(IMicroscope Manager, bool onOff, int mode)
         {
             // Each switch counts against the lamp's limited switching life, so avoid calling this
             // in tight loops.
@@ -1087,7 +1086,7 @@ namespace SelnoLix
         /// (1) - The command will trigger the action and then, blocks until the camera 
         /// driver reports MIC_STATE_READY state.</param>
         /// <param name="timeout">Timeout until set is finish, only for MIC_COMMAND_MODE_SYNC.</param> 
-        public int LampSet3200K(MTBApi.IMicroscope Manager, bool onOff, int mode, int timeout)
+        public int LampSet3200K(IMicroscope Manager, bool onOff, int mode, int timeout)
         {
             // The timeout only applies in sync mode (1).
             return LampController.LampSet3200K(Manager, onOff, mode, timeout);
@@ -1111,7 +1110,7 @@ namespace SelnoLix
         /// (1) - The command will trigger the action and then, blocks until the camera 
         /// driver reports MIC_STATE_READY state.</param>
         /// <param name="timeout">Timeout until set is finish, only for MIC_COMMAND_MODE_SYNC.</param> 
-        public int LampSetOnOff(MTBApi.IMicroscope Manager, bool onOff, int mode, int timeout)
+        public int LampSetOnOff(IMicroscope Manager, bool onOff, int mode, int timeout)
         {
             // The timeout only applies in sync mode (1). The same limit on switching frequency
             // applies here.
@@ -1122,7 +1121,7 @@ namespace SelnoLix
         /// Checks if the lamp is on its hardware limit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsOnHWLimit(MTBApi.IMicroscope Manager)
+        public int LampIsOnHWLimit(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampIsOnHWLimit(Manager);
@@ -1132,7 +1131,7 @@ namespace SelnoLix
         /// Gets the maximum position value for the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampGetMaxPosition(MTBApi.IMicroscope Manager)
+        public double LampGetMaxPosition(IMicroscope Manager)
         {
             // Upper bound for the position given to LampSetPosition.
             return LampController.LampGetMaxPosition(Manager);
@@ -1142,7 +1141,7 @@ namespace SelnoLix
         /// Gets the minimum position value for the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampGetMinPosition(MTBApi.IMicroscope Manager)
+        public double LampGetMinPosition(IMicroscope Manager)
         {
             // Lower bound for the position given to LampSetPosition.
             return LampController.LampGetMinPosition(Manager);
@@ -1152,7 +1151,7 @@ namespace SelnoLix
         /// Gets the current position of the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampGetPosition(MTBApi.IMicroscope Manager)
+        public double LampGetPosition(IMicroscope Manager)
         {
             // During a positioning command this may differ from LampGetTargetPosition.
             return LampController.LampGetPosition(Manager);
@@ -1162,7 +1161,7 @@ namespace SelnoLix
         /// Gets the maximum number of available position units. You may use any unit index in the range [0, returned index count-1] with Manager.LampGetPositionUnit 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampGetPositionUnitCount(MTBApi.IMicroscope Manager)
+        public int LampGetPositionUnitCount(IMicroscope Manager)
         {
             // Exclusive upper bound for the index given to LampGetPositionUnit.
             return LampController.LampGetPositionUnitCount(Manager);
@@ -1172,7 +1171,7 @@ namespace SelnoLix
         /// Gets the target position of the motorized lamp device (it can only be different from the current position during a positioning command). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampGetTargetPosition(MTBApi.IMicroscope Manager)
+        public double LampGetTargetPosition(IMicroscope Manager)
         {
             // Equal to LampGetPosition except while a positioning command is running.
             return LampController.LampGetTargetPosition(Manager);
@@ -1182,7 +1181,7 @@ namespace SelnoLix
         /// Gets the maximum deviation of the target position for the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampMaxDeviation(MTBApi.IMicroscope Manager)
+        public double LampMaxDeviation(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampMaxDeviation(Manager);
@@ -1192,7 +1191,7 @@ namespace SelnoLix
         /// Gets the step size of the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampStepWidth(MTBApi.IMicroscope Manager)
+        public double LampStepWidth(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampStepWidth(Manager);
@@ -1202,7 +1201,7 @@ namespace SelnoLix
         /// Gets the typical deviation of the target position for the motorized lamp device. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double LampTypicalDeviation(MTBApi.IMicroscope Manager)
+        public double LampTypicalDeviation(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampTypicalDeviation(Manager);
@@ -1215,7 +1214,7 @@ namespace SelnoLix
         /// <param name="index">Index of the position unit. Must lie between 0 and the maximum 
         /// position unit count minus one (inclusive), which is retrieved by calling 
         /// mic_LampGetPositionUnitCount.</param> 
-        public string LampGetPositionUnit(MTBApi.IMicroscope Manager, int index)
+        public string LampGetPositionUnit(IMicroscope Manager, int index)
         {
             // Index must be in [0, LampGetPositionUnitCount - 1].
             return LampController.LampGetPositionUnit(Manager, index);
@@ -1230,7 +1229,7 @@ namespace SelnoLix
         /// MIC_SELECT_FIRST (0) - Select first component, 
         /// MIC_SELECT_NEXT_MATCH (1) - Select next match, 
         /// MIC_SELECT_LAST (2) - Select last component.</param> 
-        public int LampSetPosition(MTBApi.IMicroscope Manager, double position, int mode)
+        public int LampSetPosition(IMicroscope Manager, double position, int mode)
         {
             // mode here is a selection mode (first, next match or last), not absolute versus
             // relative as for the axis.
@@ -1247,7 +1246,7 @@ namespace SelnoLix
         /// MIC_SELECT_NEXT_MATCH (1) - Select next match, 
         /// MIC_SELECT_LAST (2) - Select last component.</param> 
         /// <param name="timeout">Timeout until set position is finish.</param> 
-        public int LampSetPosition(MTBApi.IMicroscope Manager, double position, int mode, int timeout)
+        public int LampSetPosition(IMicroscope Manager, double position, int mode, int timeout)
         {
             // Same as the overload above, with the timeout forwarded.
             return LampController.LampSetPosition(Manager, position, mode, timeout);
@@ -1257,7 +1256,7 @@ namespace SelnoLix
         /// Checks if the motorized lamp device component is monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsMonitoring(MTBApi.IMicroscope Manager)
+        public int LampIsMonitoring(IMicroscope Manager)
         {
             // Forwards to LampController unchanged.
             return LampController.LampIsMonitoring(Manager);
@@ -1267,7 +1266,7 @@ namespace SelnoLix
         /// Checks if the motorized lamp device is locked. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsLocked(MTBApi.IMicroscope Manager)
+        public int LampIsLocked(IMicroscope Manager)
         {
             // This is the global lock state. LampIsLockedForClient gives the state for this
             // client.
@@ -1278,7 +1277,7 @@ namespace SelnoLix
         /// Checks if the motorized lamp device is ready. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsBusy(MTBApi.IMicroscope Manager)
+        public int LampIsBusy(IMicroscope Manager)
         {
             // Despite the summary, this is the busy query.
             return LampController.LampIsBusy(Manager);
@@ -1288,7 +1287,7 @@ namespace SelnoLix
         /// Checks whether the motorized lamp device has monitoring capacities. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampHasMonitoring(MTBApi.IMicroscope Manager)
+        public int LampHasMonitoring(IMicroscope Manager)
         {
             // Check this before relying on LampWaitReady.
             return LampController.LampHasMonitoring(Manager);
@@ -1299,7 +1298,7 @@ namespace SelnoLix
         /// lock state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsLockedForClient(MTBApi.IMicroscope Manager)
+        public int LampIsLockedForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of LampIsLocked.
             return LampController.LampIsLockedForClient(Manager);
@@ -1310,7 +1309,7 @@ namespace SelnoLix
         /// monitoring state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampIsMonitoringForClient(MTBApi.IMicroscope Manager)
+        public int LampIsMonitoringForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of LampIsMonitoring.
             return LampController.LampIsMonitoringForClient(Manager);
@@ -1320,7 +1319,7 @@ namespace SelnoLix
         /// Locks the motorized lamp device, preventing access by others. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampLock(MTBApi.IMicroscope Manager)
+        public int LampLock(IMicroscope Manager)
         {
             // Pair this with LampUnlock.
             return LampController.LampLock(Manager);
@@ -1330,7 +1329,7 @@ namespace SelnoLix
         /// Starts motorized lamp device monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampStartMonitoring(MTBApi.IMicroscope Manager)
+        public int LampStartMonitoring(IMicroscope Manager)
         {
             // Start this before calling LampWaitReady.
             return LampController.LampStartMonitoring(Manager);
@@ -1340,7 +1339,7 @@ namespace SelnoLix
         /// Stops motorized lamp device monitoring. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampStopMonitoring(MTBApi.IMicroscope Manager)
+        public int LampStopMonitoring(IMicroscope Manager)
         {
             // Ends the monitoring started by LampStartMonitoring.
             return LampController.LampStopMonitoring(Manager);
@@ -1350,7 +1349,7 @@ namespace SelnoLix
         /// Unlocks the motorized lamp device, allowing access by other applications. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int LampUnlock(MTBApi.IMicroscope Manager)
+        public int LampUnlock(IMicroscope Manager)
         {
             // Releases the lock taken with LampLock.
             return LampController.LampUnlock(Manager);
@@ -1361,7 +1360,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="timeout">The duration in milliseconds.</param>
-        public int LampWaitReady(MTBApi.IMicroscope Manager, int timeout)
+        public int LampWaitReady(IMicroscope Manager, int timeout)
         {
             // The timeout is in milliseconds.
             return LampController.LampWaitReady(Manager, timeout);
@@ -1380,7 +1379,7 @@ namespace SelnoLix
         /// MIC_STATE_READY notification of the target Manager. MIC_COMMAND_MODE_SYNC 
         /// (1) - The command will trigger the action and then, blocks until the camera 
         /// driver reports MIC_STATE_READY state.</param>
-        public int SetLampILTLSwitch(MTBApi.IMicroscope Manager, bool enable, int mode)
+        public int SetLampILTLSwitch(IMicroscope Manager, bool enable, int mode)
         {
             // mode 0 returns at once and mode 1 blocks until ready.
             return LampController.SetLampILTLSwitch(Manager, enable, mode);
@@ -1390,7 +1389,7 @@ namespace SelnoLix
         /// Checks if the ILTLswitch is enabled. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int GetLampILTLSwitch(MTBApi.IMicroscope Manager)
+        public int GetLampILTLSwitch(IMicroscope Manager)
         {
             // Returns the state set by SetLampILTLSwitch.
             return LampController.GetLampILTLSwitch(Manager);
@@ -1401,7 +1400,7 @@ namespace SelnoLix
         /// Gets the maximum combined move speed for aperture/field stop in [mm/s]. The return value is always zero if a joystick is used. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetMaxMoveSpeed(MTBApi.IMicroscope Manager)
+        public double ApblGetMaxMoveSpeed(IMicroscope Manager)
         {
             // Returns zero while a joystick is in use.
             return ApblController.ApblGetMaxMoveSpeed(Manager);
@@ -1411,7 +1410,7 @@ namespace SelnoLix
         /// Gets the minimum combined move speed for aperture/field stop in [mm/s]. The return value is always zero if a joystick is used. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetMinMoveSpeed(MTBApi.IMicroscope Manager)
+        public double ApblGetMinMoveSpeed(IMicroscope Manager)
         {
             // Returns zero while a joystick is in use. It pairs with ApblGetMaxMoveSpeed to give
             // the ApblMove range.
@@ -1422,7 +1421,7 @@ namespace SelnoLix
         /// Gets the maximum number of available speed units. You may use any unit index in the range [0, returned index count-1] with mic_ApblGetSpeedUnit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblGetSpeedUnitCount(MTBApi.IMicroscope Manager)
+        public int ApblGetSpeedUnitCount(IMicroscope Manager)
         {
             // Exclusive upper bound for the index given to ApblGetSpeedUnit.
             return ApblController.ApblGetSpeedUnitCount(Manager);
@@ -1432,7 +1431,7 @@ namespace SelnoLix
         /// Issues a Stop command to the axis. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblStop(MTBApi.IMicroscope Manager)
+        public int ApblStop(IMicroscope Manager)
         {
             // Ends motion started by ApblMove, since ApblMove does not block.
             return ApblController.ApblStop(Manager);
@@ -1442,7 +1441,7 @@ namespace SelnoLix
         /// Checks if the axis is on its hardware limit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsOnHWLimit(MTBApi.IMicroscope Manager)
+        public int ApblIsOnHWLimit(IMicroscope Manager)
         {
             // Forwards to ApblController unchanged.
             return ApblController.ApblIsOnHWLimit(Manager);
@@ -1452,7 +1451,7 @@ namespace SelnoLix
         /// Gets the maximum position of the aperture. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetMaxPosition(MTBApi.IMicroscope Manager)
+        public double ApblGetMaxPosition(IMicroscope Manager)
         {
             // Upper bound for absolute targets given to ApblSetPosition.
             return ApblController.ApblGetMaxPosition(Manager);
@@ -1462,7 +1461,7 @@ namespace SelnoLix
         /// Gets the minimum position of the aperture. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetMinPosition(MTBApi.IMicroscope Manager)
+        public double ApblGetMinPosition(IMicroscope Manager)
         {
             // Lower bound for absolute targets given to ApblSetPosition.
             return ApblController.ApblGetMinPosition(Manager);
@@ -1472,7 +1471,7 @@ namespace SelnoLix
         /// Gets the current position of the motorized aperture. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetPosition(MTBApi.IMicroscope Manager)
+        public double ApblGetPosition(IMicroscope Manager)
         {
             // May differ from ApblGetTargetPosition while a move is running.
             return ApblController.ApblGetPosition(Manager);
@@ -1483,7 +1482,7 @@ namespace SelnoLix
         /// You may use any unit index in the range [0, returned index count-1] with mic_ApblGetPositionUnit. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblGetPositionUnitCount(MTBApi.IMicroscope Manager)
+        public int ApblGetPositionUnitCount(IMicroscope Manager)
         {
             // Exclusive upper bound for the index given to ApblGetPositionUnit.
             return ApblController.ApblGetPositionUnitCount(Manager);
@@ -1493,7 +1492,7 @@ namespace SelnoLix
         /// Gets the target position (it can only be different from the current position during a positioning command). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblGetTargetPosition(MTBApi.IMicroscope Manager)
+        public double ApblGetTargetPosition(IMicroscope Manager)
         {
             // Equal to ApblGetPosition except while a positioning command is running.
             return ApblController.ApblGetTargetPosition(Manager);
@@ -1503,7 +1502,7 @@ namespace SelnoLix
         /// Gets the maximum deviation of the target position. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblMaxDeviation(MTBApi.IMicroscope Manager)
+        public double ApblMaxDeviation(IMicroscope Manager)
         {
             // Forwards to ApblController unchanged.
             return ApblController.ApblMaxDeviation(Manager);
@@ -1513,7 +1512,7 @@ namespace SelnoLix
         /// Gets the step size of the aperture. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblStepWidth(MTBApi.IMicroscope Manager)
+        public double ApblStepWidth(IMicroscope Manager)
         {
             // Forwards to ApblController unchanged.
             return ApblController.ApblStepWidth(Manager);
@@ -1523,7 +1522,7 @@ namespace SelnoLix
         /// Gets the typical deviation of the target position. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public double ApblTypicalDeviation(MTBApi.IMicroscope Manager)
+        public double ApblTypicalDeviation(IMicroscope Manager)
         {
             // Forwards to ApblController unchanged.
             return ApblController.ApblTypicalDeviation(Manager);
@@ -1534,7 +1533,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="index">Index of the speed unit. Must lie between 0 and the maximum speed unit count minus one (inclusive), which is retrieved by calling mic_ApblGetSpeedUnitCount.</param> 
-        public string ApblGetSpeedUnit(MTBApi.IMicroscope Manager, int index)
+        public string ApblGetSpeedUnit(IMicroscope Manager, int index)
         {
             // Index must be in [0, ApblGetSpeedUnitCount - 1].
             return ApblController.ApblGetSpeedUnit(Manager, index);
@@ -1547,7 +1546,7 @@ namespace SelnoLix
         /// <param name="index">Index of the position unit. Must lie between 0 and the maximum 
         /// position unit count minus one (inclusive), which is retrieved by calling 
         /// mic_ApblGetPositionUnitCount.</param>
-        public string ApblGetPositionUnit(MTBApi.IMicroscope Manager, int index)
+        public string ApblGetPositionUnit(IMicroscope Manager, int index)
         {
             // Index must be in [0, ApblGetPositionUnitCount - 1].
             return ApblController.ApblGetPositionUnit(Manager, index);
@@ -1559,7 +1558,7 @@ namespace SelnoLix
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="moveSpeed">Move speed. Must be between the minimum and maximum move speed (inclusive).</param> 
 
-        public int ApblMove(MTBApi.IMicroscope Manager, double moveSpeed)
+        public int ApblMove(IMicroscope Manager, double moveSpeed)
         {
             // Non-blocking. The speed must be within [ApblGetMinMoveSpeed, ApblGetMaxMoveSpeed].
             return ApblController.ApblMove(Manager, moveSpeed);
@@ -1570,7 +1569,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="position">Position in the valid stage range which will be driven to.</param> 
-        public double ApblAlignPosition(MTBApi.IMicroscope Manager, double position)
+        public double ApblAlignPosition(IMicroscope Manager, double position)
         {
             // Returns the position computed by ApblController for the given input.
             return ApblController.ApblAlignPosition(Manager, position);
@@ -1583,7 +1582,7 @@ namespace SelnoLix
         /// <param name="position">Position in the valid stage range which will be driven to.</param> 
         /// <param name="mode">0 is absolute, 1 is relative.</param>
         /// <param name="timeout">Timeout until receive position.</param> 
-        public int ApblSetPosition(MTBApi.IMicroscope Manager, double position, int mode, int timeout)
+        public int ApblSetPosition(IMicroscope Manager, double position, int mode, int timeout)
         {
             // Mode 0 is absolute and 1 is relative. The timeout bounds the wait.
             return ApblController.ApblSetPosition(Manager, position, mode, timeout);
@@ -1595,7 +1594,7 @@ namespace SelnoLix
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="position">Position in the valid stage range which will be driven to.</param> 
         /// <param name="mode">0 is absolute, 1 is relative.</param> 
-        public int ApblSetPosition(MTBApi.IMicroscope Manager, double position, int mode)
+        public int ApblSetPosition(IMicroscope Manager, double position, int mode)
         {
             // Same as the overload above, without a timeout.
             return ApblController.ApblSetPosition(Manager, position, mode);
@@ -1605,7 +1604,7 @@ namespace SelnoLix
         /// Checks if the aperture is monitoring. This will always return 0 (zero). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsMonitoring(MTBApi.IMicroscope Manager)
+        public int ApblIsMonitoring(IMicroscope Manager)
         {
             // Per its summary this always reports 0.
             return ApblController.ApblIsMonitoring(Manager);
@@ -1615,7 +1614,7 @@ namespace SelnoLix
         /// Checks if the aperture is locked. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsLocked(MTBApi.IMicroscope Manager)
+        public int ApblIsLocked(IMicroscope Manager)
         {
             // This is the global lock state. ApblIsLockedForClient gives the state for this
             // client.
@@ -1626,7 +1625,7 @@ namespace SelnoLix
         /// Checks if the aperture is ready. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsBusy(MTBApi.IMicroscope Manager)
+        public int ApblIsBusy(IMicroscope Manager)
         {
             // Despite the summary, this is the busy query.
             return ApblController.ApblIsBusy(Manager);
@@ -1636,7 +1635,7 @@ namespace SelnoLix
         /// Checks whether the aperture has monitoring capacities. This will always return 0 (zero). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblHasMonitoring(MTBApi.IMicroscope Manager)
+        public int ApblHasMonitoring(IMicroscope Manager)
         {
             // Per its summary this always reports 0, so monitoring-based waits cannot be relied
             // on.
@@ -1649,7 +1648,7 @@ namespace SelnoLix
         /// lock state for a specific client. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsLockedForClient(MTBApi.IMicroscope Manager)
+        public int ApblIsLockedForClient(IMicroscope Manager)
         {
             // This is the per-client counterpart of ApblIsLocked.
             return ApblController.ApblIsLockedForClient(Manager);
@@ -1661,7 +1660,7 @@ namespace SelnoLix
         /// returns the monitoring state for a specific client. This will always return 0 (zero). 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblIsMonitoringForClient(MTBApi.IMicroscope Manager)
+        public int ApblIsMonitoringForClient(IMicroscope Manager)
         {
             // Per its summary this always reports 0.
             return ApblController.ApblIsMonitoringForClient(Manager);
@@ -1671,7 +1670,7 @@ namespace SelnoLix
         /// Locks the aperture, preventing access by others. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblLock(MTBApi.IMicroscope Manager)
+        public int ApblLock(IMicroscope Manager)
         {
             // Pair this with ApblUnlock.
             return ApblController.ApblLock(Manager);
@@ -1682,7 +1681,7 @@ namespace SelnoLix
         /// return NIL. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblStartMonitoring(MTBApi.IMicroscope Manager)
+        public int ApblStartMonitoring(IMicroscope Manager)
         {
             // ApblIsMonitoring keeps reporting no monitoring even after this call.
             return ApblController.ApblStartMonitoring(Manager);
@@ -1693,7 +1692,7 @@ namespace SelnoLix
         /// return NIL. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblStopMonitoring(MTBApi.IMicroscope Manager)
+        public int ApblStopMonitoring(IMicroscope Manager)
         {
             // Forwards to ApblController unchanged.
             return ApblController.ApblStopMonitoring(Manager);
@@ -1703,7 +1702,7 @@ namespace SelnoLix
         /// Unlocks the aperture, allowing access by other applications. 
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
-        public int ApblUnlock(MTBApi.IMicroscope Manager)
+        public int ApblUnlock(IMicroscope Manager)
         {
             // Releases the lock taken with ApblLock.
             return ApblController.ApblUnlock(Manager);
@@ -1714,7 +1713,7 @@ namespace SelnoLix
         /// </summary> 
         /// <param name="Manager">MTB microscope instance.</param> 
         /// <param name="timeout">The duration in milliseconds to wait.</param> 
-        public int ApblWaitReady(MTBApi.IMicroscope Manager, int timeout)
+        public int ApblWaitReady(IMicroscope Manager, int timeout)
         {
             // The timeout is in milliseconds.
             return ApblController.ApblWaitReady(Manager, timeout);
