@@ -156,12 +156,12 @@ namespace SelnoLix
 
         public string MicroscopeType
         {
-            get { return MicType == null ? null : MicType; }
+            get { return MicType; }
         }
 
         public string MicroscopeVersion
         {
-            get { return MicVersion == null ? null : MicVersion; }
+            get { return MicVersion; }
         }
 
         public string MicroscopeID
@@ -186,25 +186,25 @@ namespace SelnoLix
 
         public string MTBAxisUnit
         {
-            get { return MicAxisUnit == null ? null : MicAxisUnit; }
+            get { return MicAxisUnit; }
             set { MicAxisUnit = value; }
         }
 
         public string MTBUnit
         {
-            get { return MicUnit == null ? null : MicUnit; }
+            get { return MicUnit; }
             set { MicUnit = value; }
         }
 
         public string MTBSpeedUnit
         {
-            get { return MicSpeedUnit == null ? null : MicSpeedUnit; }
+            get { return MicSpeedUnit; }
             set { MicSpeedUnit = value; }
         }
 
         public string MTBLightUnit
         {
-            get { return MicLightUnit == null ? null : MicLightUnit; }
+            get { return MicLightUnit; }
             set { MicLightUnit = value; }
         }
 
